@@ -10,6 +10,11 @@ sql=$!
 trap 'kill $sql 2>/dev/null || true' EXIT
 for _ in $(seq 60); do grep -q listening "$work/sql.log" && break; sleep 0.5; done
 grep -q listening "$work/sql.log" || { cat "$work/sql.log"; exit 1; }
+# Printing tests print to a cups-pdf printer, which writes PDF files to ~/PDF.
+if command -v cupsd >/dev/null; then
+  pgrep -x cupsd >/dev/null || cupsd
+  lpstat -d 2>/dev/null | grep -q PDF || { lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null; lpadmin -d PDF; }
+fi
 export MONO_IOMAP=all
 status=0
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
