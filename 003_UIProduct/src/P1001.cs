@@ -10,7 +10,6 @@ using System.IO;
 using Cobainsoft.Windows.Forms;
 using System.Drawing.Printing;
 using NPOI.HSSF.UserModel;
-using Seagull.BarTender.Print;
 namespace UIProduct
 {
     public partial class P1001 : BaseForm.FormBase
@@ -213,7 +212,6 @@ namespace UIProduct
             // origin.
             clientRect = new Rectangle(clientRect.X + 20, clientRect.Y - 20, clientRect.Width, clientRect.Height);
             barcodeControl1.Draw(g, clientRect, GraphicsUnit.Inch, 0.01f, BarcodeDrawFlags.None, null);
-            g.Dispose();
         }
 
         /// <summary>
@@ -589,21 +587,21 @@ namespace UIProduct
                 return string.Empty;
             switch (cell.CellType)
             {
-                case NPOI.SS.UserModel.CellType.BLANK:
+                case NPOI.SS.UserModel.CellType.Blank:
                     return string.Empty;
-                case NPOI.SS.UserModel.CellType.BOOLEAN:
+                case NPOI.SS.UserModel.CellType.Boolean:
                     return cell.BooleanCellValue.ToString();
-                case NPOI.SS.UserModel.CellType.ERROR:
+                case NPOI.SS.UserModel.CellType.Error:
                     return cell.ErrorCellValue.ToString();
-                case NPOI.SS.UserModel.CellType.NUMERIC://数字格式与日期格式都为NUMERIC类型
+                case NPOI.SS.UserModel.CellType.Numeric://数字格式与日期格式都为NUMERIC类型
                     // Dates and numbers are turned into text using the current culture's format.
                     if (NPOI.SS.UserModel.DateUtil.IsCellDateFormatted(cell))
                         return cell.DateCellValue.ToString();
                     else
                         return cell.NumericCellValue.ToString();
-                case NPOI.SS.UserModel.CellType.STRING:
+                case NPOI.SS.UserModel.CellType.String:
                     return cell.StringCellValue;
-                case NPOI.SS.UserModel.CellType.FORMULA:
+                case NPOI.SS.UserModel.CellType.Formula:
                     try
                     {
                         NPOI.HSSF.UserModel.HSSFFormulaEvaluator e = new NPOI.HSSF.UserModel.HSSFFormulaEvaluator(cell.Sheet.Workbook);

@@ -80,7 +80,7 @@ namespace UIProduct
 
             // Matches the search text anywhere in the code or the spec. An empty key gives '%%',
             // which lists every row whose code or spec is not NULL. The Chinese aliases are the
-            // grid captions, and the print, copy and edit handlers read cells by 原料编码.
+            // grid captions, and the print, copy, edit and delete handlers read cells by 原料编码.
             string sqlStr = "select a.ycode  as 原料编码,ygg as 原料规格,y_len as 原料长度,y_pic as 图片,yremark as 备注 from MT_ycl as a where a.ycode like '%'+@key+'%' or a.ygg like '%'+@key+'%' order by ycode";
             DataSet ds = new DataSet();
             SqlConnection conn = new SqlConnection(connStr);
@@ -176,7 +176,7 @@ namespace UIProduct
                     strSql.Append(" delete from MT_ycl where ycode=@ycode");
                     SqlParameter[] parameters = {
 					new SqlParameter("@ycode", SqlDbType.VarChar,30)         };
-                    parameters[0].Value = dgv1.GetRowCellDisplayText(rows[i], "原材料编码").ToString().Trim();
+                    parameters[0].Value = dgv1.GetRowCellDisplayText(rows[i], "原料编码").ToString().Trim();
                     sq.Add(new CommandInfo(strSql.ToString(), parameters));
                 }
                 if (sq.Count > 0)
@@ -242,7 +242,6 @@ namespace UIProduct
             // Moves the control's client rectangle 20 right and 20 up before drawing.
             rect = new Rectangle(rect.X + 20, rect.Y - 20, rect.Width, rect.Height);
             barcodeControl1.Draw(g, rect, GraphicsUnit.Inch, 0.01F, 0, null);
-            g.Dispose();
         }
         #endregion
         /// <summary>
@@ -618,12 +617,12 @@ namespace UIProduct
         /// <summary>
         /// Lists only rows without a picture, filtered by the same search text. The parentheses
         /// around the two LIKE tests are required: AND binds tighter than OR, so without them a
-        /// code match would be listed even when it has a picture. The column captions here differ
-        /// from those in rRest, so handlers that read cells by caption see different names after
-        /// this list is shown.
+        /// code match would be listed even when it has a picture. The code column has the same
+        /// caption 原料编码 as in rRest, which every handler reads; the other captions differ from
+        /// rRest's.
         /// </summary>
         private void toolStripButton4_Click(object sender, EventArgs e)//点击查看没有图片信息的
-        {   string sqlStr = "select a.ycode  as 原材料编码,ygg as 规格,y_len as 产品长度,y_pic as 图片,yremark as 备注 from MT_ycl as a where y_pic is null and (a.ycode like '%'+@key+'%' or a.ygg like '%'+@key+'%') order by ycode";
+        {   string sqlStr = "select a.ycode  as 原料编码,ygg as 规格,y_len as 产品长度,y_pic as 图片,yremark as 备注 from MT_ycl as a where y_pic is null and (a.ycode like '%'+@key+'%' or a.ygg like '%'+@key+'%') order by ycode";
             DataSet ds = new DataSet();
             SqlConnection conn = new SqlConnection(connStr);
             try

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Model;
 using Common;
 using Common.Excel;
-using BarCode;
 using System.IO;
 
 namespace UIProduct
