@@ -49,34 +49,32 @@ namespace SysMenu
 
             switch (menuMode)
             {
-                // AddSlave and AddUpLevel both take the selected entry's parent, so the new entry
-                // becomes its sibling. AddSameLevel takes the selected entry itself as parent.
-                // These differ from what the labels suggest, and the save logic below relies on
-                // this mapping.
-                case Model.MenuOprateEnum.AddSlave:          //菜单新增上级菜单
+                // AddBrother and InsertBrother both take the selected entry's parent, so the new
+                // entry becomes its sibling. AddChild takes the selected entry itself as parent.
+                case Model.MenuOprateEnum.AddBrother:        //菜单新增同级（其后）
                     textOrderId.Text = _menuModel.order_id.ToString();
                     Set_pmenuid(_menuModel.p_menuid);
                     SetStatus(3);
 
                     break;
-                case Model.MenuOprateEnum.AddSameLevel:     //菜单新增同级
+                case Model.MenuOprateEnum.AddChild:         //菜单新增下级
                     textOrderId.Text = _menuModel.order_id.ToString();
                     Set_pmenuid(_menuModel.menu_id);
                     SetStatus(3);
 
                     break;
-                case Model.MenuOprateEnum.AddUpLevel:       //菜单新增下级
+                case Model.MenuOprateEnum.InsertBrother:    //菜单插入同级（其前）
                     textOrderId.Text = _menuModel.order_id.ToString();
                     Set_pmenuid(_menuModel.p_menuid);
                     SetStatus(3);
 
                     break;
-                case Model.MenuOprateEnum.Edit:        //菜单编辑
+                case Model.MenuOprateEnum.EditMenu:    //菜单编辑
                     ShowMenu();
                     SetStatus(2);
 
                     break;
-                case Model.MenuOprateEnum.View:        //查看菜单信息
+                case Model.MenuOprateEnum.DisplayMenu: //查看菜单信息
                     ShowMenu();
                     SetStatus(1);
 
@@ -138,7 +136,7 @@ namespace SysMenu
 
         /// <summary>
         /// Loads every field of _menuModel into the form, then resolves the program and parent
-        /// names, which cannot be edited. Used only for Edit and View, because only there does the
+        /// names, which cannot be edited. Used only for EditMenu and DisplayMenu, because only there does the
         /// model describe an existing entry.
         /// </summary>
         private void ShowMenu()
@@ -230,7 +228,7 @@ namespace SysMenu
             sysMenu.remark = remark;
             sysMenu.para_value = textParavalue.Text;
 
-            if (_menuEditMode == Model.MenuOprateEnum.Edit)
+            if (_menuEditMode == Model.MenuOprateEnum.EditMenu)
             {
                 bool result = sysMenuBLL.Update(sysMenu);
                 if (result == false)
@@ -247,23 +245,23 @@ namespace SysMenu
                 int menu_id_tmp = 0;
                 switch (_menuEditMode)
                 {
-                    case Model.MenuOprateEnum.AddSlave:
-                        // Inserts above the selected entry: the BLL is asked to shift sibling
+                    case Model.MenuOprateEnum.AddBrother:
+                        // Inserts right after the selected entry: the BLL is asked to shift sibling
                         // order numbers (arguments 1, 1), and the new entry takes the selected
                         // order plus one. For example, a selected order of 4 gives the new entry
                         // 5.
                         updOrderId = sysMenuBLL.UpdateOrderId(sysMenu, 1, 1);
                         sysMenu.order_id = sysMenu.order_id + 1;
                         break;
-                    case Model.MenuOprateEnum.AddSameLevel:
-                        // The new sibling goes last. Its order is the highest order under the same
-                        // parent plus one, so with siblings at 1..6 it gets 7. The text box is
+                    case Model.MenuOprateEnum.AddChild:
+                        // The new child goes last. Its order is the highest order under the selected
+                        // entry plus one, so with children at 1..6 it gets 7. The text box is
                         // updated so the form shows the value that was saved.
                         menu_id_tmp = sysMenuBLL.GetMaxOrderId(sysMenu.p_menuid) + 1;
                         textOrderId.Text = menu_id_tmp.ToString();
                         sysMenu.order_id = menu_id_tmp;
                         break;
-                    case Model.MenuOprateEnum.AddUpLevel:
+                    case Model.MenuOprateEnum.InsertBrother:
                         // Sibling order numbers are shifted with arguments 2, 1, and the typed
                         // order number is kept.
                         updOrderId = sysMenuBLL.UpdateOrderId(sysMenu, 2, 1);
