@@ -162,6 +162,11 @@ namespace DevExpress.XtraEditors
             BorderStyle = BorderStyle.FixedSingle;
             Properties.Changed = () => SizeMode = Properties.SizeMode == PictureSizeMode.Clip ? PictureBoxSizeMode.Normal
                 : Properties.SizeMode == PictureSizeMode.Stretch ? PictureBoxSizeMode.StretchImage : PictureBoxSizeMode.Zoom;
+            ContextMenuStrip = new ContextMenuStrip();
+            ContextMenuStrip.Items.Add("加载...", null, (s, e) =>
+            {
+                using (var d = new OpenFileDialog()) if (d.ShowDialog(FindForm()) == DialogResult.OK) Image = BaseEdit.Img(File.ReadAllBytes(d.FileName));
+            });
         }
         public RepositoryItem Properties { get; } = new RepositoryItem();
         /// <summary>An Image, or the bytes of one (as a database picture column holds them); anything else clears it.</summary>

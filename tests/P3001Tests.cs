@@ -1,0 +1,106 @@
+using System.Linq;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using DBUtility;
+using UIProduct;
+using Xunit;
+
+namespace Tests
+{
+    public class P3001Tests
+    {
+        /// <summary>An order with one barcode per entry; each entry (barcode code-i) has its Is_Check.</summary>
+        static void Entries(string code, params int[] checks)
+        {
+            DbHelperSQL.ExecuteSql("insert into MT_Order(dno,pcode,qty) values(@c,@c,10)", new SqlParameter("@c", code));
+            DbHelperSQL.ExecuteSql("insert into MT_Gongxu(mgongxu,m_paixu,gongxu,paixu) values(N'大',1,@c,1)", new SqlParameter("@c", code));
+            for (int i = 0; i < checks.Length; i++)
+            {
+                DbHelperSQL.ExecuteSql("insert into MT_Order_Barcode(barcode,dno,qty) values(@b,@c,10)", new SqlParameter("@b", code + "-" + i), new SqlParameter("@c", code));
+                DbHelperSQL.ExecuteSql("insert into MT_Produce(bacode,gongxu,LP_qty,price,caozuoyuan,create_dt,Is_Check) values(@b,@c,4,2.5,'w',getdate(),@k)",
+                    new SqlParameter("@b", code + "-" + i), new SqlParameter("@c", code), new SqlParameter("@k", checks[i]));
+            }
+        }
+
+        static int Check(string barcode)
+        {
+            return (int)DbHelperSQL.Query("select Is_Check from MT_Produce where bacode=@b", new SqlParameter("@b", barcode)).Tables[0].Rows[0][0];
+        }
+
+        static P3001 Open()
+        {
+            Model.SysComm.sys_uid = "admin";
+            P3001 f = new P3001();
+            f.Show();
+            return f;
+        }
+
+        /// <summary>Selects the grid rows of the given barcodes only.</summary>
+        static void Select(P3001 f, params string[] barcodes)
+        {
+            int[] rows = Enumerable.Range(0, f.dgv1.RowCount).Where(r => barcodes.Contains(f.dgv1.GetRowCellDisplayText(r, "条码"))).ToArray();
+            f.dgv1.FocusedRowHandle = rows[0];
+            foreach (int r in rows) f.dgv1.SelectRow(r);
+        }
+
+        [Fact]
+        public void Lists_pending_entries_with_amount()
+        {
+            Entries("P3L", 1, 0, 2);
+            using (P3001 f = Open())
+            {
+                int[] rows = Enumerable.Range(0, f.dgv1.RowCount).Where(r => f.dgv1.GetRowCellDisplayText(r, "单号") == "P3L").ToArray();
+                Assert.Single(rows);
+                Assert.Equal("P3L-0", f.dgv1.GetRowCellDisplayText(rows[0], "条码"));
+                Assert.Equal(10m, System.Convert.ToDecimal(f.dgv1.GetRowCellValue(rows[0], "金额")));
+                Assert.Equal("待审核", f.dgv1.GetRowCellDisplayText(rows[0], "操作状态"));
+            }
+        }
+
+        [Fact]
+        public void Approve_sets_selected_entries_valid_after_confirmation()
+        {
+            Entries("P3A", 1, 1, 1);
+            using (P3001 f = Open())
+            {
+                Select(f, "P3A-0", "P3A-2");
+                Ui.Run(() => Ui.Click(f, "but_OK_Click"), Ui.Cancel);
+                Assert.Equal(1, Check("P3A-0"));
+
+                Assert.Equal(new[] { "确定审核通过选中数据吗?", "审核成功！" }, Ui.Run(() => Ui.Click(f, "but_OK_Click"), Ui.OK, Ui.OK));
+                Assert.Equal(new[] { 0, 1, 0 }, new[] { Check("P3A-0"), Check("P3A-1"), Check("P3A-2") });
+            }
+        }
+
+        [Fact]
+        public void Reject_sets_selected_entries_invalid()
+        {
+            Entries("P3R", 1, 1);
+            using (P3001 f = Open())
+            {
+                Select(f, "P3R-1");
+                Ui.Run(() => Ui.Click(f, "but_NG_Click"), Ui.OK, Ui.OK);
+                Assert.Equal(new[] { 1, 2 }, new[] { Check("P3R-0"), Check("P3R-1") });
+            }
+        }
+
+        [Fact]
+        public void Buttons_are_off_only_without_write_and_approve()
+        {
+            DbHelperSQL.ExecuteSql("insert into sys_user(uid,name,passwd) values('p3read','x','x'),('p3appr','x','x')");
+            DbHelperSQL.ExecuteSql("insert into sys_user_role(user_id,role_code) values('p3read','p3read'),('p3appr','p3appr')");
+            DbHelperSQL.ExecuteSql("insert into sys_role(role_code,disabled_) values('p3read',0),('p3appr',0)");
+            DbHelperSQL.ExecuteSql("insert into sys_role_prog(role_code,prog_id,read_,write_,delete_,approve) values('p3read','P3001',1,0,1,0),('p3appr','P3001',1,0,0,1)");
+            foreach (string uid in new[] { "p3read", "p3appr" })
+            {
+                Model.SysComm.sys_uid = uid;
+                using (P3001 f = new P3001())
+                {
+                    f.Show();
+                    bool on = uid == "p3appr";
+                    Assert.Equal(new[] { on, on }, new[] { Ui.Field<ToolStripButton>(f, "but_OK").Enabled, Ui.Field<ToolStripButton>(f, "but_NG").Enabled });
+                }
+            }
+        }
+    }
+}
