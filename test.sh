@@ -13,11 +13,13 @@ grep -q listening "$work/sql.log" || { cat "$work/sql.log"; exit 1; }
 # Printing tests print to a cups-pdf printer, which writes PDF files to ~/PDF.
 if command -v cupsd >/dev/null; then
   pgrep -x cupsd >/dev/null || cupsd
+  for _ in $(seq 40); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.5; done
   lpstat -d 2>/dev/null | grep -q PDF || { lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null; lpadmin -d PDF; }
 fi
 export MONO_IOMAP=all
 status=0
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/bin/Debug/net48/Tests.dll -parallel none | tee "$work/out.txt" || status=$?
 awk '/Total: /{gsub(",","");for(i=1;i<=NF;i++){if($i=="Total:")t=$(i+1);if($i=="Failed:")f=$(i+1);if($i=="Errors:")e=$(i+1)}} END{print t-f-e " passed, " f+e " failed"}' "$work/out.txt"
 exit $status

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.IO;
 using System.Linq;
 using Common.Excel;
 using DBUtility;
@@ -16,7 +15,6 @@ namespace Tests
         [Fact]
         public void XlsToDataTable_reads_first_sheet_with_header_as_columns()
         {
-            string path = Path.Combine(Path.GetTempPath(), "xls-" + System.Guid.NewGuid() + ".xls");
             IWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("s");
             sheet.CreateRow(0).CreateCell(0).SetCellValue("编码");
@@ -24,9 +22,8 @@ namespace Tests
             sheet.CreateRow(1).CreateCell(0).SetCellValue("A-1");
             sheet.GetRow(1).CreateCell(1).SetCellValue(12);
             book.CreateSheet("second").CreateRow(0).CreateCell(0).SetCellValue("x");
-            using (FileStream fs = File.Create(path)) book.Write(fs);
 
-            DataTable dt = new XlsOparete().XlsToDataTable(path);
+            DataTable dt = new XlsOparete().XlsToDataTable(Ui.Xls(book));
 
             Assert.Equal(new[] { "编码", "库存数量" }, new[] { dt.Columns[0].ColumnName, dt.Columns[1].ColumnName });
             Assert.Single(dt.Rows);
@@ -81,8 +78,8 @@ namespace Tests
             DbHelperSQL.ExecuteSql("insert into MT_Order(dno,pcode,qty,sh_qty,reser) values('LL-D','LL-P',100,5,null)");
 
             // (100 + 5 - 0) * 1000 / 6000 = 17.5, rounded up
-            Assert.Equal("18", DbHelperSQL.Query("select dbo.get_llyl('LL-D','LL-Y')").Tables[0].Rows[0][0].ToString());
-            Assert.Equal("0", DbHelperSQL.Query("select dbo.get_llyl('LL-D','LL-NOLEN')").Tables[0].Rows[0][0].ToString());
+            Assert.Equal("18", Ui.One("select dbo.get_llyl('LL-D','LL-Y')").ToString());
+            Assert.Equal("0", Ui.One("select dbo.get_llyl('LL-D','LL-NOLEN')").ToString());
         }
     }
 }

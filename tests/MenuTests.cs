@@ -44,8 +44,7 @@ namespace Tests
         /// <summary>The root's entries as "text:order", by order.</summary>
         string Rows()
         {
-            return string.Join(" ", DbHelperSQL.Query("select menu_text,order_id from sys_menu where p_menuid=@p order by order_id",
-                new SqlParameter("@p", root)).Tables[0].Select().Select(r => r[0] + ":" + r[1]));
+            return string.Join(" ", Ui.Rows("select menu_text,order_id from sys_menu where p_menuid=@p order by order_id", new SqlParameter("@p", root)));
         }
 
         static void Save(FormMenuAdd form)

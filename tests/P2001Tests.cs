@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Linq;
@@ -14,7 +12,6 @@ using DBUtility;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraReports.UI;
-using DevExpress.XtraGrid.Views.Grid;
 using Model;
 using UIProduct;
 using Xunit;
@@ -25,35 +22,14 @@ namespace Tests
     {
         static string U() => "T" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
 
-        static P2001 Open(string uid = "admin")
-        {
-            SysComm.sys_uid = uid;
-            P2001 f = new P2001();
-            f.Show();
-            return f;
-        }
-
-        static string[] Col(P2001 f, string view, string col)
-        {
-            GridView v = Ui.Field<GridView>(f, view);
-            return Enumerable.Range(0, v.RowCount).Select(i => v.GetRowCellDisplayText(i, col)).ToArray();
-        }
-
         static T C<T>(P2001 f, string name) => Ui.Field<T>(f, name);
         static string Text(P2001 f, string name) => Ui.Field<Control>(f, name).Text;
-
-        static byte[] Png()
-        {
-            MemoryStream ms = new MemoryStream();
-            new Bitmap(7, 5).Save(ms, ImageFormat.Png);
-            return ms.ToArray();
-        }
 
         /// <summary>A product with a picture, profile Y (6000 long, stock 10) and pin N1 (stock 90), and its order u+"D":
         /// qty 100, loss 5, reser 20; barcodes u+"D001" (steps G1 then G2, 3 bad) and u+"D002" (G1, 4 bad).</summary>
         static void Order(string u, string status = "待生产")
         {
-            DbHelperSQL.ExecuteSql($"insert into MT_CP(pcode,cus,gg,c_len,ycode,pin1,mkdl,yaoqiu,pic) values('{u}P','{u}C','G1',1000,'{u}Y','{u}N1',30,'Q',@pic)", new SqlParameter("@pic", Png()));
+            DbHelperSQL.ExecuteSql($"insert into MT_CP(pcode,cus,gg,c_len,ycode,pin1,mkdl,yaoqiu,pic) values('{u}P','{u}C','G1',1000,'{u}Y','{u}N1',30,'Q',@pic)", new SqlParameter("@pic", Ui.Png()));
             DbHelperSQL.ExecuteSql($"insert into MT_ycl(ycode,y_len) values('{u}Y',6000) insert into MT_ycl(ycode) values('{u}N1') " +
                 $"insert into MT_Y_Stcok(ycode,qty) values('{u}Y',10) insert into MT_Y_Stcok(ycode,qty) values('{u}N1',50) insert into MT_Y_Stcok(ycode,qty) values('{u}N1',40) " +
                 $"insert into MT_Order(dno,pcode,qty,sh_qty,reser,PDate,remark,Dstatus,create_by,create_dt) values('{u}D','{u}P',100,5,20,'2030-05-06','R','{status}','x','2001-02-03') " +
@@ -63,14 +39,14 @@ namespace Tests
                 $"insert into MT_Produce(bacode,gongxu,BL_qty) values('{u}D002','{u}G1',4)");
         }
 
-        static DataRow Row(string dno) => DbHelperSQL.Query("select * from MT_Order where dno=@dno", new SqlParameter("@dno", dno)).Tables[0].Rows.Cast<DataRow>().FirstOrDefault();
+        static DataRow Row(string dno) => Ui.Row("select * from MT_Order where dno=@dno", new SqlParameter("@dno", dno));
 
         static List<string> Save(P2001 f) => Ui.Run(() => Ui.Click(f, "but_save_Click"));
 
         /// <summary>Opens the form and clicks order dno in the list.</summary>
         static P2001 Pick(string dno)
         {
-            P2001 f = Open();
+            P2001 f = Ui.Open<P2001>();
             C<TextEdit>(f, "dno2").Text = dno;
             Ui.Click(f, "simpleButton4_Click");
             Ui.Click(f, "gridControl1_Click");
@@ -96,10 +72,10 @@ namespace Tests
                 $"insert into MT_Order(dno,pcode,PDate,Dstatus,create_dt) values('{u}3','{u}B','2099-01-20','生产中','2001-01-02') ");
             for (int i = 0; i < 1001; i++) sb.Append($"insert into MT_Order(dno,create_dt) values('{u}X{i}','1990-01-01') ");
             DbHelperSQL.ExecuteSql(sb.ToString());
-            P2001 f = Open();
+            P2001 f = Ui.Open<P2001>();
             Assert.Contains($"{u}C2", ((DataTable)C<SearchLookUpEdit>(f, "cus2").Properties.DataSource).Rows.Cast<DataRow>().Select(r => r["客户名称"]));
-            Assert.Equal(1000, Col(f, "dgv1", "订单号").Length);
-            Func<string[]> search = () => { Ui.Click(f, "simpleButton4_Click"); return Col(f, "dgv1", "订单号"); };
+            Assert.Equal(1000, Ui.Column(f, "订单号").Length);
+            Func<string[]> search = () => { Ui.Click(f, "simpleButton4_Click"); return Ui.Column(f, "订单号"); };
 
             C<TextEdit>(f, "dno2").Text = u + "2";
             Assert.Equal(new[] { u + "2" }, search());
@@ -138,15 +114,15 @@ namespace Tests
                 new[] { "dno", "O_date", "pcode", "cus", "qty", "sh_qty", "reser", "norms", "rRemark", "Dstatus", "mkdl" }.Select(n => Text(f, n)));
             Assert.Equal(7, C<PictureBox>(f, "pictureEdit1").Image.Width);
             // profile: (100 + 5 - 20) * 1000 / 6000 = 14.2 -> 15 bars, 10 in stock; pin: 85 needed, 90 in stock
-            Assert.Equal(new[] { "型材", "第一pin" }, Col(f, "gridView3", " "));
-            Assert.Equal(new[] { u + "Y", u + "N1" }, Col(f, "gridView3", "材料编码"));
-            Assert.Equal(new[] { "15", "85" }, Col(f, "gridView3", "用量"));
-            Assert.Equal(new[] { "10", "90" }, Col(f, "gridView3", "库存"));
+            Assert.Equal(new[] { "型材", "第一pin" }, Ui.Column(f, " ", "gridView3"));
+            Assert.Equal(new[] { u + "Y", u + "N1" }, Ui.Column(f, "材料编码", "gridView3"));
+            Assert.Equal(new[] { "15", "85" }, Ui.Column(f, "用量", "gridView3"));
+            Assert.Equal(new[] { "10", "90" }, Ui.Column(f, "库存", "gridView3"));
             GridControl materials = C<GridControl>(f, "gridControl2");
             Assert.Equal(new[] { Color.Red, Color.Empty }, new[] { Paint(materials, 0), Paint(materials, 1) });
 
-            Assert.Equal(new[] { u + "D001", u + "D002" }, Col(f, "dgv6", "条码"));
-            Assert.Equal(new[] { "3", "4" }, Col(f, "dgv6", "不良数量"));
+            Assert.Equal(new[] { u + "D001", u + "D002" }, Ui.Column(f, "条码", "dgv6"));
+            Assert.Equal(new[] { "3", "4" }, Ui.Column(f, "不良数量", "dgv6"));
             GridControl progress = C<GridControl>(f, "gridControl3");
             Assert.Equal(new[] { u + "G1", u + "G2" }, ((DataTable)progress.DataSource).Rows[0].GetChildRows("工序明细").Select(r => r["小工序"]));
             Assert.Equal("条码: 2    不良数量: 7", progress.Controls.OfType<Label>().First().Text);
@@ -157,12 +133,12 @@ namespace Tests
         public void Add_numbers_after_the_days_highest_numeric_serial_with_reser_from_finished_stock()
         {
             string u = U(), day = DateTime.Now.ToString("yyyyMMdd");
-            int high = DbHelperSQL.Query("select dno from MT_Order where dno like @d", new SqlParameter("@d", day + "____")).Tables[0].Rows.Cast<DataRow>()
-                .Select(r => int.Parse(r[0].ToString().Substring(8))).DefaultIfEmpty(0).Max() + 5;
+            int high = Ui.Rows("select dno from MT_Order where dno like @d", new SqlParameter("@d", day + "____"))
+                .Select(r => int.Parse(r.Substring(8))).DefaultIfEmpty(0).Max() + 5;
             DbHelperSQL.ExecuteSql($"insert into MT_Order(dno) values('{day}{high:0000}') insert into MT_Order(dno) values('{day}{u}Z') " +
                 $"insert into MT_CP(pcode,gg) values('{u}P','G1') insert into MT_C_Stcok(pcode,qty) values('{u}P',7) insert into MT_C_Stcok(pcode,qty) values('{u}P',5)");
             SysComm.sys_UserName = "管理员";
-            P2001 f = Open();
+            P2001 f = Ui.Open<P2001>();
             Ui.Click(f, "but_add_Click");
             C<SearchLookUpEdit>(f, "sModel").EditValue = u + "P";
             Assert.Equal("G1", Text(f, "norms"));
@@ -237,7 +213,7 @@ namespace Tests
         {
             string u = U();
             DbHelperSQL.ExecuteSql($"insert into sys_user(uid,name,passwd) values('{u}','x','x')");
-            P2001 none = Open(u);
+            P2001 none = Ui.Open<P2001>(u);
             Assert.Equal(new[] { false, false }, new[] { "sup_edit", "sup_del" }.Select(n => C<ToolStripButton>(none, n).Available));
             none.Close();
 
@@ -258,7 +234,7 @@ namespace Tests
         public void Save_is_refused_without_product_quantity_or_delivery_date()
         {
             string u = U();
-            P2001 f = Open();
+            P2001 f = Ui.Open<P2001>();
             Ui.Click(f, "but_add_Click");
             Assert.Equal(new[] { "请输入产品型号" }, Save(f));
             C<SearchLookUpEdit>(f, "sModel").Text = u;
@@ -309,24 +285,17 @@ namespace Tests
             string u = U();
             DbHelperSQL.ExecuteSql($"insert into MT_CP(pcode,mkdl) values('{u}P',30) insert into MT_Order(dno,pcode,qty,Dstatus) values('{u}D','{u}P',100,'待生产')");
             P2001 f = Pick(u + "D");
-            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            Directory.CreateDirectory(dir);
-            string[] before = Directory.GetFiles(dir);
-            Action<Form> label = a => a.BeginInvoke((Action)(() =>
+            string[] pdfs = Ui.Printed(2, () => Ui.Run(() => Ui.Click(f, "toolStripButton2_Click"), Ui.Later(a =>
             {
                 Ui.Click(a, "but_print_Click");
                 ((P2001A)a).spinEdit1.Text = "50";
                 Ui.Click(a, "but_print_Click");
                 a.Close();
-            }));
-            Action<Form> ok = d => d.AcceptButton.PerformClick();
-            Ui.Run(() => Ui.Click(f, "toolStripButton2_Click"), label, ok, ok);
+            }), Ui.Accept, Ui.Accept));
 
-            DataTable t = DbHelperSQL.Query($"select barcode,qty from MT_Order_Barcode where dno='{u}D' order by barcode").Tables[0];
-            Assert.Equal(new[] { u + "D001:30", u + "D002:30", u + "D003:30", u + "D004:10" }, t.Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1]));
-            Func<string[]> pdfs = () => Directory.GetFiles(dir).Except(before).Select(File.ReadAllText).Where(p => p.Contains("%%EOF")).ToArray();
-            for (int i = 0; i < 100 && pdfs().Length < 2; i++) System.Threading.Thread.Sleep(100);
-            Assert.Equal(new[] { 4, 4 }, pdfs().Select(p => Regex.Matches(p, "/Type */Page[^s]").Count));
+            Assert.Equal(new[] { u + "D001:30", u + "D002:30", u + "D003:30", u + "D004:10" },
+                Ui.Rows($"select barcode,qty from MT_Order_Barcode where dno='{u}D' order by barcode"));
+            Assert.Equal(new[] { 4, 4 }, pdfs.Select(p => Regex.Matches(p, "/Type */Page[^s]").Count));
             f.Close();
         }
     }

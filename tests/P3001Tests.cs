@@ -24,30 +24,14 @@ namespace Tests
 
         static int Check(string barcode)
         {
-            return (int)DbHelperSQL.Query("select Is_Check from MT_Produce where bacode=@b", new SqlParameter("@b", barcode)).Tables[0].Rows[0][0];
-        }
-
-        static P3001 Open()
-        {
-            Model.SysComm.sys_uid = "admin";
-            P3001 f = new P3001();
-            f.Show();
-            return f;
-        }
-
-        /// <summary>Selects the grid rows of the given barcodes only.</summary>
-        static void Select(P3001 f, params string[] barcodes)
-        {
-            int[] rows = Enumerable.Range(0, f.dgv1.RowCount).Where(r => barcodes.Contains(f.dgv1.GetRowCellDisplayText(r, "条码"))).ToArray();
-            f.dgv1.FocusedRowHandle = rows[0];
-            foreach (int r in rows) f.dgv1.SelectRow(r);
+            return (int)Ui.One("select Is_Check from MT_Produce where bacode=@b", new SqlParameter("@b", barcode));
         }
 
         [Fact]
         public void Lists_pending_entries_with_amount()
         {
             Entries("P3L", 1, 0, 2);
-            using (P3001 f = Open())
+            using (P3001 f = Ui.Open<P3001>())
             {
                 int[] rows = Enumerable.Range(0, f.dgv1.RowCount).Where(r => f.dgv1.GetRowCellDisplayText(r, "单号") == "P3L").ToArray();
                 Assert.Single(rows);
@@ -61,9 +45,9 @@ namespace Tests
         public void Approve_sets_selected_entries_valid_after_confirmation()
         {
             Entries("P3A", 1, 1, 1);
-            using (P3001 f = Open())
+            using (P3001 f = Ui.Open<P3001>())
             {
-                Select(f, "P3A-0", "P3A-2");
+                Ui.Select(f, "条码", "P3A-0", "P3A-2");
                 Ui.Run(() => Ui.Click(f, "but_OK_Click"), Ui.Cancel);
                 Assert.Equal(1, Check("P3A-0"));
 
@@ -76,9 +60,9 @@ namespace Tests
         public void Reject_sets_selected_entries_invalid()
         {
             Entries("P3R", 1, 1);
-            using (P3001 f = Open())
+            using (P3001 f = Ui.Open<P3001>())
             {
-                Select(f, "P3R-1");
+                Ui.Select(f, "条码", "P3R-1");
                 Ui.Run(() => Ui.Click(f, "but_NG_Click"), Ui.OK, Ui.OK);
                 Assert.Equal(new[] { 1, 2 }, new[] { Check("P3R-0"), Check("P3R-1") });
             }
@@ -87,16 +71,12 @@ namespace Tests
         [Fact]
         public void Buttons_are_off_only_without_write_and_approve()
         {
-            DbHelperSQL.ExecuteSql("insert into sys_user(uid,name,passwd) values('p3read','x','x'),('p3appr','x','x')");
-            DbHelperSQL.ExecuteSql("insert into sys_user_role(user_id,role_code) values('p3read','p3read'),('p3appr','p3appr')");
-            DbHelperSQL.ExecuteSql("insert into sys_role(role_code,disabled_) values('p3read',0),('p3appr',0)");
-            DbHelperSQL.ExecuteSql("insert into sys_role_prog(role_code,prog_id,read_,write_,delete_,approve) values('p3read','P3001',1,0,1,0),('p3appr','P3001',1,0,0,1)");
+            Ui.User("p3read", "P3001", 0, 1, 0);
+            Ui.User("p3appr", "P3001", 0, 0, 1);
             foreach (string uid in new[] { "p3read", "p3appr" })
             {
-                Model.SysComm.sys_uid = uid;
-                using (P3001 f = new P3001())
+                using (P3001 f = Ui.Open<P3001>(uid))
                 {
-                    f.Show();
                     bool on = uid == "p3appr";
                     Assert.Equal(new[] { on, on }, new[] { Ui.Field<ToolStripButton>(f, "but_OK").Enabled, Ui.Field<ToolStripButton>(f, "but_NG").Enabled });
                 }

@@ -10,10 +10,8 @@ namespace Tests
         [Fact]
         public void Login_sets_the_user_and_refuses_an_empty_id_or_a_wrong_password()
         {
-            Model.SysComm.sys_uid = null;
-            using (FormLogin login = new FormLogin())
+            using (FormLogin login = Ui.Open<FormLogin>(uid: null))
             {
-                login.Show();
                 login.textPasswd.Text = "123456";
                 Assert.Equal(new[] { "用户名不能为空！" }, Ui.Run(() => Ui.Click(login, "buttonOK_Click")));
                 login.textUid.Text = "admin";
@@ -52,10 +50,8 @@ namespace Tests
         [Fact]
         public void Opening_an_entry_opens_its_screen_and_hands_it_the_para_value()
         {
-            Model.SysComm.sys_uid = "admin";
-            using (FormLeft left = new FormLeft())
+            using (FormLeft left = Ui.Open<FormLeft>())
             {
-                left.Show();
                 TreeNode[] roots = left.treeView1.Nodes.Cast<TreeNode>().ToArray();
                 left.OpenMenu(roots.Single(n => (int)n.Tag == 1).Nodes[2]);    // 工序
                 left.OpenMenu(roots.Single(n => (int)n.Tag == 3).Nodes[1]);    // 原材料库存: S1005 with 原材料
