@@ -9,5 +9,5 @@ dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 14330 .run/wms.db databas
 sql=$!
 trap 'kill $sql 2>/dev/null || true' EXIT
 for _ in $(seq 60); do grep -q listening .run/sql.log && break; sleep 0.5; done
-export MONO_IOMAP=all
+export MONO_IOMAP=all FONTCONFIG_FILE="$PWD/fonts.conf"
 if [ -n "${DISPLAY:-}" ]; then mono 002_SysMenu/bin/Debug/net48/WMS.exe; else xvfb-run -a mono 002_SysMenu/bin/Debug/net48/WMS.exe; fi

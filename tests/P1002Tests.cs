@@ -33,11 +33,21 @@ namespace Tests
         }
 
         [Fact]
-        public void Add_saves_the_dialogs_fields_and_picture()
+        public void Add_saves_the_dialogs_fields_and_picture_and_fails_on_a_length_that_is_no_number()
         {
             string pic = Ui.Picture();
             using (P1002 f = Ui.Open<P1002>())
             {
+                var failed = Ui.Run(() => Ui.Click(f, "but_add_Click"), Ui.Later(d =>
+                {
+                    P1002B b = (P1002B)d;
+                    b.textEdit1.Text = "T2-ADD";
+                    b.textEdit9.Text = "abc";
+                    Ui.ClickOk(b);
+                }));
+                Assert.StartsWith("保存失敗！", Assert.Single(failed));
+                Assert.Null(Row("T2-ADD"));
+
                 var msgs = Ui.Run(() => Ui.Click(f, "but_add_Click"), Ui.Later(d =>
                 {
                     P1002B b = (P1002B)d;

@@ -75,6 +75,8 @@ namespace Tests
             P2001 f = Ui.Open<P2001>();
             Assert.Contains($"{u}C2", ((DataTable)C<SearchLookUpEdit>(f, "cus2").Properties.DataSource).Rows.Cast<DataRow>().Select(r => r["客户名称"]));
             Assert.Equal(1000, Ui.Column(f, "订单号").Length);
+            SimpleButton find = C<SimpleButton>(f, "simpleButton4");
+            Assert.True(find.Parent.ClientRectangle.Contains(find.Bounds), $"查找 {find.Bounds} lies outside its panel {find.Parent.ClientRectangle}");
             Func<string[]> search = () => { Ui.Click(f, "simpleButton4_Click"); return Ui.Column(f, "订单号"); };
 
             C<TextEdit>(f, "dno2").Text = u + "2";

@@ -17,7 +17,7 @@ namespace Tests
             for (int i = 0; i < checks.Length; i++)
             {
                 DbHelperSQL.ExecuteSql("insert into MT_Order_Barcode(barcode,dno,qty) values(@b,@c,10)", new SqlParameter("@b", code + "-" + i), new SqlParameter("@c", code));
-                DbHelperSQL.ExecuteSql("insert into MT_Produce(bacode,gongxu,LP_qty,price,caozuoyuan,create_dt,Is_Check) values(@b,@c,4,2.5,'w',getdate(),@k)",
+                DbHelperSQL.ExecuteSql("insert into MT_Produce(bacode,gongxu,LP_qty,price,caozuoyuan,create_dt,Is_Check) values(@b,@c,18,1.20,'w',getdate(),@k)",
                     new SqlParameter("@b", code + "-" + i), new SqlParameter("@c", code), new SqlParameter("@k", checks[i]));
             }
         }
@@ -36,7 +36,7 @@ namespace Tests
                 int[] rows = Enumerable.Range(0, f.dgv1.RowCount).Where(r => f.dgv1.GetRowCellDisplayText(r, "单号") == "P3L").ToArray();
                 Assert.Single(rows);
                 Assert.Equal("P3L-0", f.dgv1.GetRowCellDisplayText(rows[0], "条码"));
-                Assert.Equal(10m, System.Convert.ToDecimal(f.dgv1.GetRowCellValue(rows[0], "金额")));
+                Assert.Equal(21.6m, Assert.IsType<decimal>(f.dgv1.GetRowCellValue(rows[0], "金额")));
                 Assert.Equal("待审核", f.dgv1.GetRowCellDisplayText(rows[0], "操作状态"));
             }
         }

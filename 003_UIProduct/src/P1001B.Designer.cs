@@ -86,8 +86,8 @@ namespace UIProduct
             this.pictureEdit1.Size = new Size(200, 120);
             this.pictureEdit1.Name = "pictureEdit1";
             this.dataGridView1.AllowUserToDeleteRows = false;
-            this.dataGridView1.Location = new Point(210, 12);
-            this.dataGridView1.Size = new Size(430, 400);
+            this.dataGridView1.Location = new Point(300, 12);
+            this.dataGridView1.Size = new Size(340, 400);
             this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] {this.gongxu, this.danjia});
             this.dataGridView1.Name = "dataGridView1";

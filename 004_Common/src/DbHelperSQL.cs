@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
@@ -34,6 +35,17 @@ namespace DBUtility
     public static class DbHelperSQL
     {
         /// <summary>
+        /// 添加参数；Value 为 null 的参数按 DBNull.Value 发送，SQL Server 不接受没有值的参数
+        /// </summary>
+        private static void AddParameters(SqlCommand cmd, SqlParameter[] cmdParms)
+        {
+            foreach (SqlParameter parameter in cmdParms)
+                if (parameter.Value == null)
+                    parameter.Value = DBNull.Value;
+            cmd.Parameters.AddRange(cmdParms);
+        }
+
+        /// <summary>
         /// 查询，结果表名为 "ds"
         /// </summary>
         public static DataSet Query(string SQLString, params SqlParameter[] cmdParms)
@@ -41,7 +53,7 @@ namespace DBUtility
             using (SqlConnection connection = new SqlConnection(ClassTools.ConnStr))
             using (SqlCommand cmd = new SqlCommand(SQLString, connection))
             {
-                cmd.Parameters.AddRange(cmdParms);
+                AddParameters(cmd, cmdParms);
                 DataSet ds = new DataSet();
                 new SqlDataAdapter(cmd).Fill(ds, "ds");
                 cmd.Parameters.Clear();
@@ -57,7 +69,7 @@ namespace DBUtility
             using (SqlConnection connection = new SqlConnection(ClassTools.ConnStr))
             using (SqlCommand cmd = new SqlCommand(strSql, connection))
             {
-                cmd.Parameters.AddRange(cmdParms);
+                AddParameters(cmd, cmdParms);
                 connection.Open();
                 object obj = cmd.ExecuteScalar();
                 cmd.Parameters.Clear();
@@ -73,7 +85,7 @@ namespace DBUtility
             using (SqlConnection connection = new SqlConnection(ClassTools.ConnStr))
             using (SqlCommand cmd = new SqlCommand(SQLString, connection))
             {
-                cmd.Parameters.AddRange(cmdParms);
+                AddParameters(cmd, cmdParms);
                 connection.Open();
                 int rows = cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
@@ -98,7 +110,7 @@ namespace DBUtility
                             using (SqlCommand cmd = new SqlCommand(info.CommandText, connection, trans))
                             {
                                 if (info.Parameters != null)
-                                    cmd.Parameters.AddRange(info.Parameters);
+                                    AddParameters(cmd, info.Parameters);
                                 cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
                             }

@@ -1,7 +1,7 @@
 // Stand-in for the commercial DevExpress WinForms grid (DevExpress.XtraGrid): a GridControl is a
 // DataGridView showing its MainView's columns of a DataTable/DataView, a second DataGridView under it
-// with the focused row's child rows when LevelTree names a relation, and a footer line with the
-// columns' SummaryItem (Count/Sum) when OptionsView.ShowFooter.
+// with the focused row's child rows when the bound table has the relation that LevelTree names,
+// and a footer line with the columns' SummaryItem (Count/Sum) when OptionsView.ShowFooter.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -76,17 +76,18 @@ namespace DevExpress.XtraGrid
             {
                 ds = value;
                 View?.Bind(this, value as DataView ?? (value as DataTable)?.DefaultView);
-                bool lv = LevelTree.Nodes.Count > 0;
+                var table = (value as DataView)?.Table ?? value as DataTable;
+                bool lv = Relation != null && table != null && table.ChildRelations.Contains(Relation);
                 Detail.Visible = split.Visible = lv;
                 if (lv && Detail.Height < Height / 3) Detail.Height = Height / 3;
                 ShowDetail();
             }
         }
+        string Relation => LevelTree.Nodes.Count > 0 ? LevelTree.Nodes[0].RelationName : null;
         void ShowDetail()
         {
-            string rel = LevelTree.Nodes.Count > 0 ? LevelTree.Nodes[0].RelationName : null;
             var row = Grid.CurrentRow?.DataBoundItem as DataRowView;
-            Detail.DataSource = rel != null && row != null && row.Row.Table.ChildRelations.Contains(rel) ? row.CreateChildView(rel) : null;
+            Detail.DataSource = Relation != null && row != null && row.Row.Table.ChildRelations.Contains(Relation) ? row.CreateChildView(Relation) : null;
         }
         public void BeginInit() { }
         public void EndInit() { }

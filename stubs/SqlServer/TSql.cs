@@ -21,6 +21,7 @@ class Db
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     readonly SqliteConnection con;
     Dictionary<string, bool> strCols;
+    Dictionary<string, int> decCols;
 
     public Db(string file)
     {
@@ -60,9 +61,23 @@ class Db
     // Is this column name a text column in some table?
     public bool IsStrCol(string name)
     {
+        Columns();
+        return strCols.GetValueOrDefault(name);
+    }
+
+    // The scale of this column name where it is a decimal column in some table.
+    public int? DecScale(string name)
+    {
+        Columns();
+        return decCols.TryGetValue(name, out var s) ? s : null;
+    }
+
+    void Columns()
+    {
         if (strCols == null)
         {
             strCols = new(StringComparer.OrdinalIgnoreCase);
+            decCols = new(StringComparer.OrdinalIgnoreCase);
             var tabs = new List<string>();
             using (var r = new SqliteCommand("SELECT name FROM sqlite_master WHERE type IN ('table','view')", con).ExecuteReader())
                 while (r.Read()) tabs.Add(r.GetString(0));
@@ -73,10 +88,10 @@ class Db
                 {
                     var ty = r.GetString(2).ToLowerInvariant();
                     strCols[r.GetString(1)] = strCols.GetValueOrDefault(r.GetString(1)) || ty.Contains("char") || ty.Contains("text");
+                    if (ty.EndsWith("_real")) decCols[r.GetString(1)] = ty == "money_real" ? 4 : int.Parse(ty.Split('_')[1]);
                 }
             }
         }
-        return strCols.GetValueOrDefault(name);
     }
 
     public void Run(string sql, Dictionary<string, object> prm, List<Res> res)
@@ -115,15 +130,22 @@ class Db
         if (prm != null)
             foreach (var p in prm)
                 if (sql.Contains(p.Key, StringComparison.OrdinalIgnoreCase)) cmd.Parameters.AddWithValue(p.Key, p.Value ?? DBNull.Value);
-        if (st is SelectStatement)
+        try
         {
-            using var r = cmd.ExecuteReader();
-            res.Add(Read(r));
+            if (st is SelectStatement sel)
+            {
+                using var r = cmd.ExecuteReader();
+                res.Add(Read(r, tr.Scales(sel)));
+            }
+            else
+            {
+                int n = cmd.ExecuteNonQuery();
+                res.Add(new Res { Count = n, Cmd = st is InsertStatement ? 0xC3 : st is DeleteStatement ? 0xC4 : st is UpdateStatement ? 0xC5 : 0 });
+            }
         }
-        else
+        catch (SqliteException e) when (e.SqliteExtendedErrorCode == 275) // the CHECK of a numeric column (Tr.Table)
         {
-            int n = cmd.ExecuteNonQuery();
-            res.Add(new Res { Count = n, Cmd = st is InsertStatement ? 0xC3 : st is DeleteStatement ? 0xC4 : st is UpdateStatement ? 0xC5 : 0 });
+            throw new Exception("Error converting data type nvarchar to numeric.");
         }
     }
 
@@ -135,9 +157,9 @@ class Db
         return null;
     }
 
-    // Reads all rows, then gives each column one TDS type: from the declared column type
-    // (schema.sql's), else from the values.
-    static Res Read(SqliteDataReader r)
+    // Reads all rows, then gives each column one TDS type: decimal where scales gives the column
+    // one, else from the declared column type (schema.sql's), else from the values.
+    static Res Read(SqliteDataReader r, int?[] scales)
     {
         int n = r.FieldCount;
         var x = new Res { Names = new string[n], Kinds = new char[n], Scales = new int[n], Cmd = 0xC1 };
@@ -158,7 +180,7 @@ class Db
                 try { decl[i] = r.GetDataTypeName(i).ToLowerInvariant(); } catch { decl[i] = ""; }
             var d = decl[i];
             var parts = d.Split('_');
-            char k = d switch
+            char k = scales?[i] != null ? 'd' : d switch
             {
                 "bit" => 'b',
                 "datetime" or "date" or "datetime2" or "smalldatetime" => 't',
@@ -170,7 +192,7 @@ class Db
                 "bigint" => 'l',
                 _ => '?'
             };
-            if (k == 'd') x.Scales[i] = parts[0] == "money" ? 4 : int.Parse(parts[1]);
+            if (k == 'd') x.Scales[i] = scales?[i] ?? (parts[0] == "money" ? 4 : int.Parse(parts[1]));
             if (k == '?')
             {
                 var vals = x.Rows.Select(row => row[i]).Where(v => v is not DBNull).ToList();
@@ -252,6 +274,26 @@ class Tr
         _ => false
     };
 
+    // The scale of each select column that is arithmetic on decimals: SQL Server gives decimal
+    // (scale as below), SQLite a float.
+    public int?[] Scales(SelectStatement sel) =>
+        sel.QueryExpression is QuerySpecification q && q.SelectElements.All(e => e is SelectScalarExpression)
+            ? q.SelectElements.Select(e => ((SelectScalarExpression)e).Expression is BinaryExpression b ? Scale(b) : null).ToArray() : null;
+
+    int? Scale(ScalarExpression e) => e switch
+    {
+        ColumnReferenceExpression c => c.MultiPartIdentifier != null ? db.DecScale(c.MultiPartIdentifier.Identifiers[^1].Value) : null,
+        NumericLiteral n => n.Value.Length - n.Value.IndexOf('.') - 1,
+        ParenthesisExpression p => Scale(p.Expression),
+        BinaryExpression b when (Scale(b.FirstExpression), Scale(b.SecondExpression)) is var (x, y) && (x ?? y) != null => b.BinaryExpressionType switch
+        {
+            BinaryExpressionType.Add or BinaryExpressionType.Subtract => Math.Max(x ?? 0, y ?? 0),
+            BinaryExpressionType.Multiply => (x ?? 0) + (y ?? 0),
+            _ => null
+        },
+        _ => null
+    };
+
     public string E(TSqlFragment f) => Emit(f.FirstTokenIndex, f.LastTokenIndex);
 
     string Emit(int from, int to)
@@ -325,6 +367,8 @@ class Tr
 
     static string Q(Identifier i) => "\"" + i.Value.Replace("\"", "\"\"") + "\"";
 
+    static readonly string[] Numeric = { "int", "bigint", "smallint", "tinyint", "bit", "decimal", "numeric", "float", "real", "money" };
+
     public string Table(CreateTableStatement ct)
     {
         var cols = ct.Definition.ColumnDefinitions;
@@ -333,6 +377,8 @@ class Tr
         foreach (var c in cols)
         {
             var s = Q(c.ColumnIdentifier) + " " + (c.IdentityOptions != null ? "INTEGER PRIMARY KEY AUTOINCREMENT" : Type(c.DataType));
+            if (c.IdentityOptions == null && Numeric.Contains(c.DataType.Name.BaseIdentifier.Value.ToLowerInvariant()))
+                s += $" CHECK(typeof({Q(c.ColumnIdentifier)}) <> 'text')"; // text that is no number stays text in SQLite
             foreach (var k in c.Constraints)
                 if (k is NullableConstraintDefinition { Nullable: false }) s += " NOT NULL";
                 else if (k is UniqueConstraintDefinition u && !ident) s += u.IsPrimaryKey ? " PRIMARY KEY" : " UNIQUE";

@@ -167,24 +167,26 @@ class Tds(TcpClient c, Db db)
         r.Bytes(nl == 0xFFFF ? 2 : nl * 2); // proc id 10 or the name sp_executesql
         r.U16(); // option flags
         var vals = new List<(string, object)>();
+        string err = null;
         while (!r.End && d[r.P] != 0x80 && d[r.P] != 0xFF)
         {
             var name = Encoding.Unicode.GetString(r.Bytes(r.U8() * 2));
-            r.U8();
+            if ((r.U8() & 2) != 0 && vals.Count >= 2) // status flag "default value": sent without a value
+                err ??= $"The parameterized query '({vals[1].Item2})' expects the parameter '{name}', which was not supplied.";
             vals.Add((name, Val(r)));
         }
         var prm = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         for (int i = 2; i < vals.Count; i++) prm[vals[i].Item1] = vals[i].Item2;
-        Answer((string)vals[0].Item2, prm, true);
+        Answer((string)vals[0].Item2, prm, true, err);
     }
 
-    void Answer(string sql, Dictionary<string, object> prm, bool rpc)
+    void Answer(string sql, Dictionary<string, object> prm, bool rpc, string err = null)
     {
         var res = new List<Res>();
-        string err = null;
-        lock (db)
-            try { db.Run(sql, prm, res); }
-            catch (Exception e) { err = e.Message; }
+        if (err == null)
+            lock (db)
+                try { db.Run(sql, prm, res); }
+                catch (Exception e) { err = e.Message; }
         var w = new W();
         foreach (var x in res)
         {
