@@ -143,9 +143,6 @@ create table MT_Produce (
     create_dt datetime,
     Is_Check int
 )
-create table MT_production (
-    dno nvarchar(50)
-)
 -- 成品库存, 原材料库存
 create table MT_C_Stcok (
     pcode nvarchar(50),

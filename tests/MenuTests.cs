@@ -94,7 +94,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Empty_title_unknown_program_and_unknown_parent_are_refused()
+        public void Empty_title_unknown_program_or_parent_and_numbers_that_are_no_number_are_refused()
         {
             FormMenuAdd form = Open(null, Model.MenuOprateEnum.AddChild);
             TextBox prog = Ui.Field<TextBox>(form, "textProgCode"), parent = Ui.Field<TextBox>(form, "textPmenuid");
@@ -109,6 +109,15 @@ namespace Tests
                 Ui.Click(form, "textPmenuid_Leave");
             }));
             Assert.Equal(new[] { "", root.ToString() }, new[] { prog.Text, parent.Text });
+            Ui.Field<TextBox>(form, "textMenuText").Text = "新";
+            Ui.Field<TextBox>(form, "textOrderId").Text = "x";
+            Assert.Equal(new[] { "菜單順序號必須為數字!", "上級菜單ID必須為數字!" }, Ui.Run(() =>
+            {
+                Ui.Click(form, "toolButtonSave_Click");
+                Ui.Field<TextBox>(form, "textOrderId").Text = "1";
+                parent.Text = "y";
+                Ui.Click(form, "toolButtonSave_Click");
+            }));
             Assert.Equal("甲:1 乙:2 丙:3", Rows());
             form.Close();
         }

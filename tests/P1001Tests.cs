@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DBUtility;
+using NPOI.XSSF.UserModel;
 using DevExpress.XtraGrid;
 using UIProduct;
 using Xunit;
@@ -145,7 +146,12 @@ namespace Tests
             {
                 Assert.Equal(new[] { "成功导入！" }, Ui.Run(() => Ui.Click(f, "toolStripButton1_Click"), Ui.FileName(xls), Ui.OK));
                 Assert.Contains("T1-IMP-NEW", Ui.Column(f, "产品编码"));
+                // an .xlsx with a text formula and a missing row
+                xls = Ui.Xls(new XSSFWorkbook(), "产品号,客户,产品规格,原料号,第一Pin,第二Pin,第三Pin,工序和品质,每框定量,脚钉,c1,c2,c3,c4,c5", "",
+                    "T1-IMP-X1,=\"客\"&\"户\"", "", "T1-IMP-X2,x");
+                Assert.Equal(new[] { "成功导入！" }, Ui.Run(() => Ui.Click(f, "toolStripButton1_Click"), Ui.FileName(xls), Ui.OK));
             }
+            Assert.Equal(new[] { "T1-IMP-X1:客户", "T1-IMP-X2:x" }, Ui.Rows("select pcode,cus from MT_CP where pcode like 'T1-IMP-X%' order by pcode"));
             Assert.Equal("新", Ui.One("select cus from MT_CP where pcode='T1-IMP-OLD'"));
             Assert.Equal(new byte[] { 1, 2 }, (byte[])Ui.One("select pic from MT_CP where pcode='T1-IMP-OLD'"));
             Assert.Equal("T1-IMP-G2:6", Prices("T1-IMP-OLD"));

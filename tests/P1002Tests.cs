@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility;
+using NPOI.XSSF.UserModel;
 using UIProduct;
 using Xunit;
 
@@ -128,7 +129,11 @@ namespace Tests
             {
                 Assert.Equal(new[] { "成功导入！" }, Ui.Run(() => Ui.Click(f, "toolStripButton1_Click"), Ui.FileName(xls), Ui.OK));
                 Assert.Contains("T2-IMP-NEW", Ui.Column(f, "原料编码"));
+                // an .xlsx with a text formula, a missing row and a missing middle cell
+                xls = Ui.Xls(new XSSFWorkbook(), "原料编码,原料规格,原料长度", "T2-IMP-X1,=\"规\"&\"格\",1", "", "T2-IMP-X2,,2000");
+                Assert.Equal(new[] { "成功导入！" }, Ui.Run(() => Ui.Click(f, "toolStripButton1_Click"), Ui.FileName(xls), Ui.OK));
             }
+            Assert.Equal(new[] { "T2-IMP-X1:规格:1", "T2-IMP-X2::2000" }, Ui.Rows("select ycode,ygg,y_len from MT_ycl where ycode like 'T2-IMP-X%' order by ycode"));
             Assert.Equal("新|5000|备注", Text(Row("T2-IMP-OLD")));
             Assert.Equal(new byte[] { 1, 2 }, (byte[])Row("T2-IMP-OLD")["y_pic"]);
             Assert.Equal("规格N|4000|", Text(Row("T2-IMP-NEW")));

@@ -12,6 +12,7 @@ using DBUtility;
 using DevExpress.XtraGrid.Views.Grid;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
 using Xunit;
 
 namespace Tests
@@ -150,23 +151,28 @@ namespace Tests
 
         /// <summary>A new path for an .xls in the temp folder.</summary>
         public static string XlsPath() => Path.Combine(Path.GetTempPath(), "t-" + Guid.NewGuid() + ".xls");
-        /// <summary>Writes the workbook to a new .xls and returns its path.</summary>
+        /// <summary>Writes the workbook to a new .xls (.xlsx for an XSSFWorkbook) and returns its path.</summary>
         public static string Xls(IWorkbook book)
         {
-            string path = XlsPath();
+            string path = Path.ChangeExtension(XlsPath(), book is XSSFWorkbook ? ".xlsx" : ".xls");
             using (FileStream fs = File.Create(path)) book.Write(fs);
             return path;
         }
         /// <summary>An .xls whose first sheet holds the rows, each of comma-separated text cells.</summary>
-        public static string Xls(params string[] rows)
+        public static string Xls(params string[] rows) => Xls(new HSSFWorkbook(), rows);
+        /// <summary>The workbook, with a first sheet that holds the rows of comma-separated cells, in a new file: an empty row
+        /// or cell is left out, a cell that starts with = holds that formula.</summary>
+        public static string Xls(IWorkbook book, params string[] rows)
         {
-            IWorkbook book = new HSSFWorkbook();
             ISheet sheet = book.CreateSheet("s");
             for (int i = 0; i < rows.Length; i++)
             {
+                if (rows[i] == "") continue;
                 IRow row = sheet.CreateRow(i);
                 string[] cells = rows[i].Split(',');
-                for (int j = 0; j < cells.Length; j++) row.CreateCell(j).SetCellValue(cells[j]);
+                for (int j = 0; j < cells.Length; j++)
+                    if (cells[j].StartsWith("=")) row.CreateCell(j).SetCellFormula(cells[j].Substring(1));
+                    else if (cells[j] != "") row.CreateCell(j).SetCellValue(cells[j]);
             }
             return Xls(book);
         }

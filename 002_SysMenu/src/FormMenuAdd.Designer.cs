@@ -188,7 +188,7 @@ namespace SysMenu
             this.toolButtonExit.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolButtonExit.Name = "toolButtonExit";
             this.toolButtonExit.Size = new System.Drawing.Size(63, 22);
-            this.toolButtonExit.Text = "退出(&S)";
+            this.toolButtonExit.Text = "退出(&X)";
             this.toolButtonExit.Click += new System.EventHandler(this.toolButtonExit_Click);
             // 
             // textPMenuName

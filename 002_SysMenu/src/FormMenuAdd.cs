@@ -192,8 +192,7 @@ namespace SysMenu
         /// </summary>
         private void toolButtonSave_Click(object sender, EventArgs e)
         {
-            // An empty box becomes 0. Any other text goes through int.Parse, which throws on
-            // non-numeric input because nothing here validates it.
+            // An empty box becomes 0. Non-numeric parent or order text is refused with a message.
             int menuId = 0;
             if (textMenuId.Text.Trim().Length > 0)
                 menuId = int.Parse(textMenuId.Text);
@@ -201,16 +200,22 @@ namespace SysMenu
             string menuTextE = textMenuEnText.Text;
             string privi_code = textPriviCode.Text;
             int pmenuId = 0;
-            if (textPmenuid.Text.Trim().Length > 0)
-                pmenuId = int.Parse(textPmenuid.Text);
+            if (textPmenuid.Text.Trim().Length > 0 && !int.TryParse(textPmenuid.Text, out pmenuId))
+            {
+                MessageBox.Show("上級菜單ID必須為數字!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             string progCode = textProgCode.Text;
             int orderId = 0;
-            if (textOrderId.Text.Trim().Length > 0)
-                orderId = int.Parse(textOrderId.Text);
+            if (textOrderId.Text.Trim().Length > 0 && !int.TryParse(textOrderId.Text, out orderId))
+            {
+                MessageBox.Show("菜單順序號必須為數字!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             string remark = textRemark.Text;
-            // The title check runs after the numeric parsing, so bad numbers throw before this
-            // message can appear.
+            // The title check runs after the numeric parsing, so a bad number is reported before
+            // this message can appear.
             if (menuText.Trim().Length == 0)
             {
                 MessageBox.Show("菜單標題不能為空!", "系統提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -356,8 +361,8 @@ namespace SysMenu
                 // Enter.
                 if (oldPMenuId == textPmenuid.Text.Trim()) return;
 
-                // ConvertDBNullToInt32 is used here, while save uses int.Parse, so the two may
-                // treat non-numeric text differently.
+                // ConvertDBNullToInt32 turns non-numeric text into 0, which matches no menu, while
+                // save refuses it with a message.
                 Model.sys_menuModel menuModel = sysMenuBLL.GetModel(CommFunc.ConvertDBNullToInt32(pMenuId));
                 if (menuModel != null)
                 {

@@ -564,7 +564,7 @@ namespace UIProduct
                         DataRow dataRow = dt.NewRow();
                         for (int j = 0; j < headRow.Cells.Count; j++)
                         {
-                            dataRow[j] = GetCellValue(sheet.GetRow(i).GetCell(j));
+                            dataRow[j] = GetCellValue(sheet.GetRow(i)?.GetCell(j));
                             if (dataRow[j].ToString() != "")
                             {
                                 bol = true;
@@ -604,7 +604,7 @@ namespace UIProduct
                 case NPOI.SS.UserModel.CellType.Formula:
                     try
                     {
-                        NPOI.HSSF.UserModel.HSSFFormulaEvaluator e = new NPOI.HSSF.UserModel.HSSFFormulaEvaluator(cell.Sheet.Workbook);
+                        NPOI.SS.UserModel.IFormulaEvaluator e = cell.Sheet.Workbook.GetCreationHelper().CreateFormulaEvaluator();
                         // EvaluateInCell replaces the formula with its result, so the cell then
                         // reads as a plain value.
                         e.EvaluateInCell(cell);

@@ -462,10 +462,10 @@ namespace UIProduct
                         bool isdtnull = false;
                         DataRow datarow = dt.NewRow();
                         NPOI.SS.UserModel.IRow row_value = sheet.GetRow(i);
-                        for (int j = 0; j < row_value.Cells.Count; j++)
+                        for (int j = 0; j < dt.Columns.Count; j++)
                         {
-                            NPOI.SS.UserModel.ICell icell = row_value.GetCell(j);
-                            datarow[j] = GetCellValue(sheet.GetRow(i).GetCell(j));
+                            NPOI.SS.UserModel.ICell icell = row_value?.GetCell(j);
+                            datarow[j] = GetCellValue(sheet.GetRow(i)?.GetCell(j));
                             if (datarow[j].ToString() != "")
                                 isdtnull = true;
                         }
@@ -498,7 +498,7 @@ namespace UIProduct
                     // loaded workbook; if evaluation fails, the numeric value is used instead.
                     try
                     {
-                        NPOI.HSSF.UserModel.HSSFFormulaEvaluator eva = new NPOI.HSSF.UserModel.HSSFFormulaEvaluator(cell.Sheet.Workbook);
+                        NPOI.SS.UserModel.IFormulaEvaluator eva = cell.Sheet.Workbook.GetCreationHelper().CreateFormulaEvaluator();
                         eva.EvaluateInCell(cell);
                         return cell.ToString().Trim();
                     }

@@ -115,10 +115,8 @@ namespace UIProduct
                     // detail view deletes nothing there.
                     strSql1.Append(" delete from MT_gongxu where mgongxu=@mgongxu");
                     SqlParameter[] parameters1 = {
-							    new SqlParameter("@mgongxu", SqlDbType.VarChar,30)		};
+							    new SqlParameter("@mgongxu", SqlDbType.NVarChar,50)		};
 
-                    // The parameter is VarChar(30) while saves use NVarChar(50); longer or
-                    // non-ANSI names may not match here.
                     parameters1[0].Value = dgv1.GetRowCellDisplayText(ids[i], "大工序").ToString().Trim();
 
                     list.Add(new DBUtility.CommandInfo(strSql1.ToString(), parameters1));

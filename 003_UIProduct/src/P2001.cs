@@ -487,6 +487,10 @@ namespace UIProduct
 			this.sModel.Text = "";
 			this.cus.Text = "";
 			this.qty.Text = "1";
+			this.sh_qty.Text = "";
+			this.reser.Text = "";
+			this.pcode.Text = "";
+			this.mkdl.Text = "";
 			this.norms.Text = "";
             this.rRemark.Text = "";
 			this.create_by.Text = "";
@@ -496,6 +500,8 @@ namespace UIProduct
 			this.pictureEdit1.EditValue = "";
 			this.Dstatus.Text = "";
 			this.pictureEdit1.Image = null;
+			this.gridControl2.DataSource = null;
+			this.gridControl3.DataSource = null;
 		}
         private void but_add_Click(object sender, EventArgs e)
         {
@@ -615,6 +621,7 @@ namespace UIProduct
 				toolStripButton2.Enabled = false;
 				this.vAct = "EDIT";
 				this.cus.Focus();
+				this.pcode.Visible = false;
 			}
         }
 		private void sup_del_Click(object sender, EventArgs e)
@@ -639,8 +646,8 @@ namespace UIProduct
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append("delete from MT_Order ");
 				stringBuilder.Append(" where dno=@dno ");
-				stringBuilder.Append("delete from MT_production ");
-				stringBuilder.Append(" where dno=@dno ");
+				stringBuilder.Append("delete from MT_Produce ");
+				stringBuilder.Append(" where bacode in (select barcode from MT_Order_Barcode where dno=@dno) ");
 			    stringBuilder.Append("delete from MT_Order_Barcode ");
                 stringBuilder.Append(" where dno=@dno ");
                 
@@ -656,6 +663,9 @@ namespace UIProduct
 				if (flag5)
 				{
 					MessageBoxEx.ShowInfoBox("删除成功");
+					this.vkey = "";
+					this.rRest();
+					this.bing();
 				}
 				else
 				{
@@ -839,9 +849,21 @@ namespace UIProduct
                                     sqlCommand2.Parameters.AddWithValue("@reser", CommFunc.ConvertDBNullToInt32(ds.Tables[0].Rows[0][0].ToString()));//预留数量
                                     sqlCommand2.Parameters.AddWithValue("@status", "待生产");
                                     sqlCommand2.Parameters.AddWithValue("@create_by", SysComm.sys_UserName);
-                                    sqlConnection.Open();
-                                    int num3 = sqlCommand2.ExecuteNonQuery();
-
+                                    try
+                                    {
+                                        sqlConnection.Open();
+                                        int num3 = sqlCommand2.ExecuteNonQuery();
+                                        if (num3 == 0)
+                                        {
+                                            MessageBoxEx.ShowErrorBox("保存失败！");
+                                            return;
+                                        }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        MessageBoxEx.ShowErrorBox("保存错误:" + ex.Message);
+                                        return;
+                                    }
                                 }
                             }
                             // Reached after either branch. rRest reloads by vkey, and in edit mode

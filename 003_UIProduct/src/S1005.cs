@@ -405,11 +405,13 @@ namespace UIProduct
 
             try
             {
-                FileStream fs = new FileStream(excelToSave.FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
-                // ExportToExcel97 returns null on failure. That makes WriteTo throw here, and the
-                // error is shown by the same catch.
-                this.ExportToExcel97("库存").WriteTo(fs);
-                fs.Close();
+                using (FileStream fs = new FileStream(excelToSave.FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+                {
+                    // ExportToExcel97 returns null on failure. That makes WriteTo throw here, and the
+                    // error is shown by the same catch.
+                    this.ExportToExcel97("库存").WriteTo(fs);
+                    fs.Close();
+                }
 
                 System.Windows.Forms.MessageBox.Show("保存成功!");
             }
