@@ -158,7 +158,7 @@ namespace Tests
             using (FileStream fs = File.Create(path)) book.Write(fs);
             return path;
         }
-        /// <summary>An .xls whose first sheet holds the rows, each of comma-separated text cells.</summary>
+        /// <summary>An .xls whose first sheet holds the rows, written as below.</summary>
         public static string Xls(params string[] rows) => Xls(new HSSFWorkbook(), rows);
         /// <summary>The workbook, with a first sheet that holds the rows of comma-separated cells, in a new file: an empty row
         /// or cell is left out, a cell that starts with = holds that formula.</summary>
